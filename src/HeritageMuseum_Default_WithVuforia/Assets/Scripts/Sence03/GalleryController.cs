@@ -410,8 +410,8 @@ public class GalleryController : MonoBehaviour {
         //等待渲染截取
         yield return new WaitForEndOfFrame();
 
-        int width = (int)Screen.width;
-        int height = (int)Screen.height;
+        int width = Screen.width;
+        int height = Screen.height;
         shareTex = new Texture2D(width, height, TextureFormat.RGB24, false);
         shareTex.ReadPixels(new Rect(0, 0, width, height), 0, 0, false);
         shareTex.Apply();
