@@ -7,15 +7,14 @@ public class LanguageController : MonoBehaviour
     public UILabel LanguageCNWB;
     public UILabel LanguageENBT;
     public UILabel LanguageENWB;
-    int LanguageState ;
+    int currentItem;
 
     void Update()
     {
         if (BrileVel.Configuration.Current.TrackerObject != null)
         {
-            int currentItem = BrileVel.Configuration.Current.TrackerObject.GetComponentInParent<Vuforia.TrackableEventHandler_WithOFFCard>().infoNum;
+            currentItem = BrileVel.Configuration.Current.TrackerObject.GetComponentInParent<Vuforia.TrackableEventHandler_WithOFFCard>().infoNum;
            
-            LanguageState = currentItem;
             LanguageCNEN();
         
             
@@ -25,7 +24,7 @@ public class LanguageController : MonoBehaviour
     void LanguageCNEN()
     {
         
-            switch (LanguageState)
+            switch (currentItem)
             {
                 case 1:
                     LanguageCNBT.text = "北齐·黄釉人物狮子纹扁壶";
