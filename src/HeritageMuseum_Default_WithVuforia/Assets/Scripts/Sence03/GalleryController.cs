@@ -277,10 +277,10 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 预览相片
     /// </summary>
-    /// <param name="button_name"></param>
-    public void PhotoContainerClick(GameObject button_name)
+    /// <param name="button"></param>
+    public void PhotoContainerClick(GameObject button)
     {
-        currentPhotoViewIndex = (pageSize) * (pageCurrent - 1) + (TypeParse.StrToInt(button_name.name.Replace("Photo_", string.Empty), 0) - 1);
+        currentPhotoViewIndex = (pageSize) * (pageCurrent - 1) + (TypeParse.StrToInt(button.name.Replace("Photo_", string.Empty), 0) - 1);
         if (photos != null && currentPhotoViewIndex < photos.Count) {
             PhotoViewShow();
         }
@@ -316,8 +316,8 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 下一张
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewNext(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewNext(GameObject button) {
         if (currentPhotoViewIndex + 1 < photos.Count) {
             currentPhotoViewIndex++;
         }
@@ -331,8 +331,8 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 上一章
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewPrev(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewPrev(GameObject button) {
         if (currentPhotoViewIndex > 0) {
             currentPhotoViewIndex--;
         }
@@ -345,8 +345,8 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 关闭预览    
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewClose(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewClose(GameObject button) {
         //如果删除了当前页，就退回到上一页
         CalcPageCount();
         RefreshGallery(pageCurrent);
@@ -357,8 +357,8 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 删除当前预览相片
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewRemovePhoto(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewRemovePhoto(GameObject button) {
         GalleryUtils.RemovePhotoAtIndex(currentPhotoViewIndex);
         photos.RemoveAt(currentPhotoViewIndex);
 
@@ -380,16 +380,16 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 分享当前预览相片
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewSharePhoto(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewSharePhoto(GameObject button) {
         photoViewSharePanel.GetComponent<UIPanel>().alpha = photoViewSharePanel.GetComponent<UIPanel>().alpha == 1 ? 0 : 1;
     }
 
     /// <summary>
     /// 保存到相册
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewSaveToPhoneAlbum(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewSaveToPhoneAlbum(GameObject button) {
         StartCoroutine("PhotoViewSaveToPhoneAlbum_");
 
     }
@@ -426,8 +426,8 @@ public class GalleryController : MonoBehaviour {
     /// <summary>
     /// 分享到平台
     /// </summary>
-    /// <param name="button_name"></param>
-    private void PhotoViewShareToPlatform(GameObject button_name) {
+    /// <param name="button"></param>
+    private void PhotoViewShareToPlatform(GameObject button) {
         StartCoroutine("PhotoViewShareToPlatform_");
     }
 
